@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class Scrollbar : MonoBehaviour {
+
+	public UnityEngine.UI.Scrollbar    ScrllBar;
+	public ScrollRect   ScrllRect;
+
+    // Use this for initialization
+    public virtual void     Start() {
+		// A strong initial velocity flings the content before the saved position below is applied.
+		ScrllRect.velocity = new Vector2(0,1000);
+		// Falls back to 0 when nothing has been saved under "ScrollBar".
+		ScrllBar.value = PlayerPrefs.GetFloat("ScrollBar", 0);
+	}
+}
