@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using CompilerGenerated;
 
 [System.Serializable]
 public class SetUpButton : MonoBehaviour {
@@ -90,12 +91,12 @@ public class SetUpButton : MonoBehaviour {
 		// All option controls feed the one Prebacaj, so none are wired when the scene has no
 		// tagged "ok" object.
 		if(prebacaj != null){
-		buttonAmmo.onValueChanged.AddListener(b => prebacaj.SetOptionAmmo(b));
-		buttonSlowMotion.onValueChanged.AddListener(v => prebacaj.SetTime(v));
-		buttonSmokeEffect.onValueChanged.AddListener(b => prebacaj.SetOptionSmoke(b));
-		buttonVibration.onValueChanged.AddListener(b => prebacaj.SetOptionVibrate(b));
-		buttonShake.onValueChanged.AddListener(b => prebacaj.SetOptionShake(b));
-		buttonScreenRotation.onValueChanged.AddListener(b => prebacaj.setScreenOrientation(b));
+		buttonAmmo.onValueChanged.AddListener(BoolEventAdapter.Adapt(prebacaj.SetOptionAmmo));
+		buttonSlowMotion.onValueChanged.AddListener(FloatEventAdapter.Adapt(prebacaj.SetTime));
+		buttonSmokeEffect.onValueChanged.AddListener(BoolEventAdapter.Adapt(prebacaj.SetOptionSmoke));
+		buttonVibration.onValueChanged.AddListener(BoolEventAdapter.Adapt(prebacaj.SetOptionVibrate));
+		buttonShake.onValueChanged.AddListener(BoolEventAdapter.Adapt(prebacaj.SetOptionShake));
+		buttonScreenRotation.onValueChanged.AddListener(BoolEventAdapter.Adapt(prebacaj.setScreenOrientation));
 		}
 
 		if (menuScript != null) {

@@ -3,6 +3,8 @@ using UnityEngine.Events;
 
 namespace CompilerGenerated
 {
+    internal delegate void ValueChangeHandler();
+
     [Serializable]
     internal sealed class BoolEventAdapter
     {
