@@ -270,9 +270,9 @@ public class Repertir : MonoBehaviour
 
 	public virtual void RevolverFinish()
 	{
-		// eulerAngles.z is read in [0, 360). Below the threshold the hammer springs back; past it,
-		// touch stays locked so it stays cocked.
-		if (!(transform.rotation.eulerAngles.z > HammerRotation))
+		// eulerAngles.z is read in [0, 360). Below the threshold the hammer springs back; at a full
+		// pull, which the clamp stops at HammerRotation, touch stays locked so it stays cocked.
+		if (!(transform.rotation.eulerAngles.z > HammerRotation - 1))
 		{
 			StartCoroutine( prenesi() );
 			lockedTouch = false;
@@ -307,7 +307,7 @@ public class Repertir : MonoBehaviour
 	public virtual void PistolFinish()
 	{
 		if (hammer != null)
-			if (!(hammer.transform.rotation.eulerAngles.z > HammerRotation))
+			if (!(hammer.transform.rotation.eulerAngles.z > HammerRotation - 1))
 			{
 				pistolHammerReset();
 				lockedTouch = false;

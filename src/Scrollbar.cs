@@ -13,5 +13,7 @@ public class Scrollbar : MonoBehaviour {
 		ScrllRect.velocity = new Vector2(0,1000);
 		// Falls back to 0 when nothing has been saved under "ScrollBar".
 		ScrllBar.value = PlayerPrefs.GetFloat("ScrollBar", 0);
+		// Each scroll is saved, so the position the user left is back at the next Start.
+		ScrllBar.onValueChanged.AddListener(value => PlayerPrefs.SetFloat("ScrollBar", value));
 	}
 }
