@@ -41,7 +41,7 @@ public static class Scenes
 	static Transform Turned(string path, float z)
 	{
 		GameObject go = O(path);
-		go.transform.rotation = Quaternion.Euler(0, 0, z);
+		go.transform.rotation = Quaternion.Euler(new Vector3(0, 0, z));
 		return go.transform;
 	}
 

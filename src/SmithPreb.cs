@@ -14,7 +14,6 @@ public class SmithPreb : MonoBehaviour {
 	private SmithtRep smithtRep;
 
 	public virtual void Start() {
-		readyToFire = false;
 		prebacaj = GameObject.FindGameObjectWithTag("ok").GetComponent<Prebacaj>();
 		smithtRep = GameObject.FindGameObjectWithTag("rep").GetComponent<SmithtRep>();
 	}

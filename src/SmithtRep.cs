@@ -13,8 +13,8 @@ using WaitForSeconds = UnityEngine.WaitForSeconds;
 public class SmithtRep : MonoBehaviour
 {
 	/// <summary>
-	/// Static, so every instance shares it; rotateWhell clears it and nothing shown sets it back,
-	/// so the first pull past 10 degrees sets readyToFire only once per load.
+	/// Static, so every instance shares it; rotateWhell clears it and SmithPreb sets it back after
+	/// the shot, so a pull past 10 degrees sets readyToFire once a shot.
 	/// </summary>
 	[NonSerialized]
 	public static bool canPlay = true;

@@ -103,7 +103,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public AnimationClip clip;
 		public float speed = 1, time;
 		internal bool playing;
@@ -114,7 +113,7 @@ namespace UnityEngine
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationState this[string name] { get { AnimationState s; return states.TryGetValue(name, out s) ? s : null; } }
-		public void AddClip(AnimationClip clip, string name) { states[name] = new AnimationState { name = name, clip = clip }; }
+		public void AddClip(AnimationClip clip, string name) { states[name] = new AnimationState { clip = clip }; }
 		public bool isPlaying { get { return states.Values.Any(s => s.playing); } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.playing; }
 
@@ -141,7 +140,7 @@ namespace UnityEngine
 		internal override Component CopyFor(GameObject owner)
 		{
 			Animation a = (Animation)base.CopyFor(owner);
-			a.states = states.ToDictionary(p => p.Key, p => new AnimationState { name = p.Value.name, clip = p.Value.clip, speed = p.Value.speed });
+			a.states = states.ToDictionary(p => p.Key, p => new AnimationState { clip = p.Value.clip, speed = p.Value.speed });
 			return a;
 		}
 	}

@@ -130,8 +130,7 @@ namespace UnityEngine
 	}
 
 	public class Coroutine { }
-	public class YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }

@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { requestedLevel = index; Engine.Log("load level " + index); }
 	}
 
-	public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { LandscapeRight, AutoRotation }
 
 	public static class Screen
 	{

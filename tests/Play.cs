@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 // The engine stand-in and the scripts keep static state, as one game process does: one test at a time.
@@ -23,6 +24,13 @@ static class Play
 		List<string> printed = host.Log.Skip(from).ToList();
 		Assert.DoesNotContain(printed, l => l.StartsWith("exception") || l.StartsWith("?"));
 		return printed;
+	}
+
+	/// <summary>One frame with a finger on the object, in the given phase, moved by dy pixels.</summary>
+	public static void Finger(string name, TouchPhase phase, float dy = 0)
+	{
+		Vector3 at = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
+		Engine.Frame(new[] { new Touch { phase = phase, position = at, deltaPosition = new Vector2(0, dy) } });
 	}
 
 	public static string Show(this Host host, string name) { return host.Type("show \"" + name + "\"").Last(); }

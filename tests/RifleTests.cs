@@ -112,11 +112,10 @@ public class RifleTests
 	public void TheTriggerTurnsWhileHeldAndComesBack()
 	{
 		Host h = Play.Start("load rifle");
-		Vector3 ok = Camera.main.WorldToScreenPoint(GameObject.Find("ok").transform.position);
-		Engine.Frame(new[] { new Touch { phase = TouchPhase.Began, position = ok } });
-		for (int i = 0; i < 10; i++) Engine.Frame(new[] { new Touch { phase = TouchPhase.Stationary, position = ok } });
+		Play.Finger("ok", TouchPhase.Began);
+		for (int i = 0; i < 10; i++) Play.Finger("ok", TouchPhase.Stationary);
 		Assert.EndsWith("rotation z 340", h.Show("ok"));
-		Engine.Frame(new[] { new Touch { phase = TouchPhase.Ended, position = ok } });
+		Play.Finger("ok", TouchPhase.Ended);
 		h.Type("wait 0.2");
 		Assert.EndsWith("rotation z 0", h.Show("ok"));
 	}

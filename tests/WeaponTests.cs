@@ -143,16 +143,15 @@ public class WeaponTests
 	{
 		SmithtRep.canPlay = true;
 		Host h = Play.Start("load smith", "wait 0.5");
-		Vector3 lever = Camera.main.WorldToScreenPoint(GameObject.Find("rep").transform.position);
-		Engine.Frame(new[] { new Touch { phase = TouchPhase.Began, position = lever } });
-		Engine.Frame(new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, -5), position = lever } });
+		Play.Finger("rep", TouchPhase.Began);
+		Play.Finger("rep", TouchPhase.Moved, -5);
 		Assert.False(SmithPreb.readyToFire);
 		Assert.False(GameObject.Find("okCollider").GetComponent<SmithPreb>().enabled);
-		Engine.Frame(new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, -10), position = lever } });
+		Play.Finger("rep", TouchPhase.Moved, -10);
 		Assert.EndsWith("rotation z 15", h.Show("rep"));
 		Assert.EndsWith("rotation z 345", h.Show("ok"));
 		Assert.True(SmithPreb.readyToFire);
-		Engine.Frame(new[] { new Touch { phase = TouchPhase.Ended, position = lever } });
+		Play.Finger("rep", TouchPhase.Ended);
 		h.Type("wait 0.6");
 		Assert.EndsWith("rotation z 0", h.Show("rep"));
 		Assert.EndsWith("rotation z 0", h.Show("ok"));
