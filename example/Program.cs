@@ -33,8 +33,8 @@ public class Host
 		List<string> w = Words(line);
 		if (w.Count == 0) return true;
 		try { Do(w); }
-		catch (Exception e) when (!(e is TargetInvocationException)) { Say("? " + e.Message); }
 		catch (TargetInvocationException e) { Say("exception " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+		catch (Exception e) { Say("? " + e.Message); }
 		while (Application.requestedLevel >= 0)
 		{
 			int level = Application.requestedLevel;
@@ -94,7 +94,7 @@ public class Host
 				Frames(Number(w[1]));
 				Input.acceleration = new Vector3(0, 0, -1);
 				break;
-			case "key": Engine.Frame(null, KeyCode.Escape); break;
+			case "key" when w[1] == "escape": Engine.Frame(null, KeyCode.Escape); break;
 			case "wait": Frames(Number(w[1])); break;
 			case "show": Show(Engine.Find(w[1], true) ?? Find(w[1])); break;
 			case "prefs": foreach (string p in PlayerPrefs.Saved()) Say("pref " + p); break;

@@ -57,8 +57,8 @@ public class SmithPlayAnim : MonoBehaviour {
 			{
 				case TouchPhase.Began :
 					
-					// The hammer script is switched off while the cylinder is touched when the
-					// revolver has one, so the two don't act together.
+					// The hammer script is switched off before spinning when the revolver has one,
+					// so the two don't act together.
 					if (Prebacaj.isOptions == false) {
 						if(preb.revolver.withHammer ) ((SmithtRep)hammer.GetComponent(typeof(SmithtRep))).enabled = false;
 						
