@@ -35,8 +35,14 @@ namespace UnityEngine
 		/// <summary>Removes a laid-out object from the scene, as a prefab that Instantiate copies.</summary>
 		public static GameObject Prefab(GameObject go)
 		{
-			foreach (Transform t in go.transform.Tree()) { objects.Remove(t.gameObject); behaviours.RemoveAll(b => b.gameObject == t.gameObject); }
+			Unlist(go);
 			return go;
+		}
+
+		/// <summary>Takes an object and those under it out of the scene's lists.</summary>
+		internal static void Unlist(GameObject go)
+		{
+			foreach (Transform t in go.transform.Tree()) { objects.Remove(t.gameObject); behaviours.RemoveAll(b => b.gameObject == t.gameObject); }
 		}
 
 		/// <summary>GameObject.Find's look-up, which a host may also let see inactive objects.</summary>

@@ -30,12 +30,8 @@ namespace UnityEngine
 			{
 				GameObject go = obj as GameObject;
 				if (go == null) { Component c = (Component)obj; c.gameObject.components.Remove(c); Engine.behaviours.Remove(c as MonoBehaviour); return; }
-				foreach (Transform child in go.transform.Tree())
-				{
-					child.gameObject.destroyed = true;
-					Engine.objects.Remove(child.gameObject);
-					Engine.behaviours.RemoveAll(b => b.gameObject == child.gameObject);
-				}
+				foreach (Transform child in go.transform.Tree()) child.gameObject.destroyed = true;
+				Engine.Unlist(go);
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 				Engine.Log("gone " + go.name);
 			});
