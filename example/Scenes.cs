@@ -185,7 +185,10 @@ public static class Scenes
 	{
 		Weapon("m4");
 		Rep();
-		Trigger("m4", 30, .15f).isRifle = true;
+		Prebacaj p = Trigger("m4", 30, .15f);
+		p.isRifle = true;
+		// FireRate starts at mode numberOfPos, full auto with three positions.
+		p.SetModeOfFire = 3;
 		Magazine("m4");
 		Selector(3, 2, "locked", "semi", "auto");
 		Screens(true);

@@ -386,6 +386,7 @@ public class Repertir : MonoBehaviour
 						ejectBullet.GetComponent<ParticleSystem>().playbackSpeed = 1 / prebacaj.sliderValue();
 						ejectBullet.GetComponent<ParticleSystem>().Play();
 						firstTimeRep = false;
+						Prebacaj.readyToFire = false;
 					}
 				if (firstTimeRep == pp && !outMagazin && Prebacaj.countt != 0)
 				{
@@ -427,7 +428,7 @@ public class Repertir : MonoBehaviour
 						text.text = Convert.ToString(Prebacaj.countt);
 					}
 				repPullBool = true;
-				firstTimeRep = true;
+				firstTimeRep = Prebacaj.countt != 0;
 			}
 		// The new round reappears on the way forward, 0.5 units before full pull. With a limit of
 		// 2, that is at x >= -1.5.
@@ -609,6 +610,7 @@ public class Repertir : MonoBehaviour
 		if (firstTimeRep == pp && !outMagazin && Prebacaj.countt != 0)
 		{
 			bullet.SetActive(false);
+			bullet_in.SetActive(false);
 			
 			Debug.Log("sdsdsdsds na 2");
 			ejectBullet.GetComponent<ParticleSystem>().playbackSpeed = 1;

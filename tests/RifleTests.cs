@@ -22,7 +22,9 @@ public class RifleTests
 	[Fact]
 	public void EachSelectorModeFiresItsOwnWay()
 	{
-		Host h = Play.Start("load rifle", "wait 0.5", "drag rep -10 0", "tap selector");
+		Host h = Play.Start("load rifle", "wait 0.5", "drag rep -10 0");
+		Assert.True(h.Type("hold ok 1").FindAll(l => l == "sound fire").Count > 3);
+		Assert.Contains("sprite rate status: semi", h.Type("tap selector"));
 		Assert.Equal(1, h.Type("hold ok 1").FindAll(l => l == "sound fire").Count);
 		Assert.Contains("sprite rate status: locked", h.Type("tap selector"));
 		List<string> locked = h.Type("tap ok");
@@ -66,7 +68,10 @@ public class RifleTests
 	[Fact]
 	public void InModeOneARackChambersNothing()
 	{
-		Host h = Play.Start("load rifle", "wait 0.5", "tap selector", "tap selector");
+		Host h = Play.Start("load rifle", "wait 0.5", "drag rep -10 0", "tap selector", "tap selector");
+		List<string> rack = h.Type("click \"Canvas/status/bullet_in 1\"", "wait 1");
+		Assert.Contains("particles eject bullet", rack);
+		Assert.Contains("hidden bullet_in", rack);
 		Assert.DoesNotContain("shown bullet_in", h.Type("drag rep -10 0"));
 		Assert.False(Prebacaj.readyToFire);
 	}
@@ -85,6 +90,7 @@ public class RifleTests
 		List<string> back = h.Type("click Canvas/status/Reload");
 		Assert.Contains("anim magazin: m4SanzerIn", back);
 		Assert.Contains("sound mag in", h.Type("call magazin PlaySoundIn"));
+		Assert.DoesNotContain("sound fire", h.Type("wait 1", "tap ok"));
 		h.Type("drag rep -10 0");
 		Assert.Contains("text Text: 29", h.Type("tap ok"));
 	}

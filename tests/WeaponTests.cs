@@ -59,6 +59,10 @@ public class WeaponTests
 		Assert.Contains("particles eject bullet", pump);
 		Assert.Contains("text Text: 4", pump);
 		Assert.DoesNotContain("text BulletInfoText: x 5", h.Type("drag rep -10 0", "tap shellbox"));
+		Assert.Contains("text Text: 0", h.Type(Enumerable.Repeat(new[] { "drag rep 10 0", "tap ok", "drag rep -10 0" }, 3).SelectMany(l => l).ToArray()));
+		Assert.DoesNotContain("particles eject bullet", h.Type("drag rep 10 0", "tap shellbox", "tap shellbox", "drag rep -10 0"));
+		Assert.Equal(2, Prebacaj.countt);
+		Assert.Contains("sound fire", h.Type("drag rep 10 0", "tap ok"));
 	}
 
 	[Fact]
