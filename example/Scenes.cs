@@ -106,7 +106,6 @@ public static class Scenes
 		p.SetModeOfFire = 2;
 		p.recoilValue = .3f;
 		p.pomerajSmoke = .5f;
-		p.kEraseAccelerationThreshold = 2;
 		p.pistol = new Pistol();
 		p.revolver = new Revolver { revolverBullets = new GameObject[0] };
 		p.specialGun = new specialGun();

@@ -60,7 +60,7 @@ public class Prebacaj : MonoBehaviour
     private GameObject ejectShell;
     private Vector3 startPos;
     private Vector3 EndPos;
-    public float kEraseAccelerationThreshold = 1f;
+    public float kEraseAccelerationThreshold = 2f;
     public static int counterAd = 2;
     public static int posCount = 5;
     private int adInt = 4;
@@ -276,8 +276,8 @@ public class Prebacaj : MonoBehaviour
             float y = _input.y;
             float z = _input.z;
             // Shake fires while the length of the acceleration vector is at or above the
-            // threshold, which at rest is about 1 g, so a threshold of 1 can fire while the device
-            // lies still; Shoot runs every such frame, and only the cooldown limits the rate.
+            // threshold; at rest it is about 1 g, so the default of 2 needs a real shake. Shoot
+            // runs every such frame, and only the cooldown limits the rate.
             float a = Mathf.Sqrt(x * x + y * y + z * z);
             if (a >= kEraseAccelerationThreshold && isOptions == false)
             {
@@ -601,8 +601,15 @@ public class Prebacaj : MonoBehaviour
                     if (isShotgun == false)
                     {
 
+                        // As in Shoot, touch is held off during the hammer wait, so the frames of a
+                        // held finger start no more shots; the second barrel's run finds the count
+                        // the first has left.
+                        isOptions = true;
                         HammerAttackSpec();
                         yield return new WaitForSeconds(delayedTime / 4);
+                        isOptions = false;
+                        if (countt == 0)
+                            yield break;
                     }
                     else
                     {

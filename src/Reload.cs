@@ -110,10 +110,11 @@ public class Reload : MonoBehaviour
         {
             // With animationValue 15 the object tilts to -15 degrees on z in 0.1 s, holds, then
             // returns to 0.
+            rotateFrom = Quaternion.Euler(new Vector3(0, 0, 0));
             rotateTo = Quaternion.Euler(new Vector3(0, 0, -setttings.animationValue));
             StartCoroutine(Rotate(setttings.MainObject.transform, rotateFrom, rotateTo, 0.1f));
             yield return new WaitForSeconds(0.4f);
-            // The next tilt starts from the current world rotation rather than from zero.
+            // The return starts from the current world rotation; the next tilt starts from zero.
             rotateFrom = setttings.MainObject.transform.rotation;
             rotateTo = Quaternion.Euler(new Vector3(0, 0, 0));
             StartCoroutine(Rotate(setttings.MainObject.transform, rotateFrom, rotateTo, 0.1f));

@@ -340,18 +340,18 @@ public class Repertir : MonoBehaviour
 
 	/// <summary>
 	/// Waits 0.1 s, then turns this object back to identity. Except for special weapons, ok goes
-	/// back to the rotation cached in Start. rotateTo is overwritten here, and ClickDetectTarget
-	/// later uses that value.
+	/// back to the rotation cached in Start. The cocked targets cached in Start stay as they are
+	/// for ClickDetectTarget.
 	/// </summary>
 	public virtual IEnumerator prenesi()
 	{
 		
 		yield return new WaitForSeconds(0.1f);
-		rotateTo = transform.rotation;
-		rotateToOk = ok.transform.rotation;
-		StartCoroutine( RotateObject(transform, rotateTo, Quaternion.identity, 0.2f) );
+		Quaternion pulledTo = transform.rotation;
+		Quaternion pulledToOk = ok.transform.rotation;
+		StartCoroutine( RotateObject(transform, pulledTo, Quaternion.identity, 0.2f) );
 		if (!isSpecial)
-			StartCoroutine( RotateOk(transform, rotateToOk, rotateFromOk, 0.2f) );
+			StartCoroutine( RotateOk(transform, pulledToOk, rotateFromOk, 0.2f) );
 		
 	}
 

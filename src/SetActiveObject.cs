@@ -17,6 +17,8 @@ public class SetActiveObject : MonoBehaviour {
 		int     i;
 		// Missing keys read as 0, which matches no case, so all targets keep their scene state.
 		i = PlayerPrefs.GetInt (ImeObjekta);
+		// OnOff's first toggle follows the saved state: 1 is on.
+		isOn = i == 1;
 		switch (i) {
 			case 1 :
 				// Cases 1 to 3 show exactly one of the first three targets; GmTarget needs at
@@ -93,8 +95,8 @@ public class SetActiveObject : MonoBehaviour {
 		PlayerPrefs.SetInt(ImeObjekta, broj);
 	}
 	/// <summary>
-	/// OnOff stores 1 or 2, the same codes Awake uses to restore a state, but isOn starts false
-	/// each session regardless of the saved value.
+	/// OnOff stores 1 or 2, the same codes Awake uses to restore a state, and isOn starts from the
+	/// saved value.
 	/// </summary>
 	public virtual void     OnOff(GameObject    gm) {
 		if (!isOn) {

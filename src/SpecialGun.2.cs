@@ -133,17 +133,21 @@ public class SpecialGun : MonoBehaviour
 		}
 		else
 		{
-			// Closing after the second shell was ejected first reloads both, waiting for any
-			// unfinished eject coroutine so the load animation does not overlap it.
+			// Closing after the second shell was ejected first reloads both (the first only if it
+			// was ejected too), waiting for any unfinished eject coroutine so the load animation
+			// does not overlap it.
 			if (ejected2)
 			{
-				if (!(isFinished1))
+				if (ejected1)
 				{
-					yield return new WaitForSeconds(1.2f);
+					if (!(isFinished1))
+					{
+						yield return new WaitForSeconds(1.2f);
+					}
+					Prebacaj.countt++;
+					text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
+					bullet1.GetComponent<Animation>().Play("bullet1 load");
 				}
-				Prebacaj.countt++;
-				text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
-				bullet1.GetComponent<Animation>().Play("bullet1 load");
 				if (!(isFinished2))
 				{
 					yield return new WaitForSeconds(0.8f);

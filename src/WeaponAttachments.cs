@@ -200,13 +200,14 @@ public GameObject item1;
      }
      
      /// <summary>
-     /// Unlike items 1 and 2, this and item 4 save nothing, so the stored code stays as it was.
+     /// Like items 1 and 2, this and item 4 save their off code, so Start does not attach them again.
      /// </summary>
      public void DiableItem3() {
      if (ThirdPartOn) {
      ThirdPartOn = false;
       StartCoroutine(MoveObject (item3.transform, endPos3, startPos3, 0.5f));
       smeta3 = false;
+      PlayerPrefs.SetInt(ImePuske,6);
      }
      }
      
@@ -215,6 +216,7 @@ public GameObject item1;
      FourthPartOn = false;
       StartCoroutine(MoveObject (item4.transform, endPos4, startPos4, 0.5f));
       smeta4 = false;
+      PlayerPrefs.SetInt(ImePuske,8);
      }
      }
      
@@ -231,7 +233,7 @@ public GameObject item1;
      IronRotated = false;
       StartCoroutine(RotateObject (iron1.transform, rotateTo, rotateFrom, 0.5f));
 	 StartCoroutine(RotateObject (iron2.transform, rotateTo, rotateFrom, 0.5f));
-      
+      PlayerPrefs.SetInt(ImePuske,132);
      }
      }
      

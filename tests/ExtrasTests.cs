@@ -61,13 +61,13 @@ public class ExtrasTests
 		Assert.Contains("active True", h.Show("parts/holo"));
 		Assert.Contains("active True", h.Show("parts/mount"));
 		Assert.EndsWith("interactable False", h.Show("Canvas/customize/zoomin"));
-		h.Type("call looks OnOff parts/acog", "call attachments ObjectOne", "call attachments SpecalCase");
+		h.Type("call looks OnOff parts/reddot", "call attachments ObjectOne", "call attachments SpecalCase");
 		h.Type("load rifle");
 		Assert.Contains("active True", h.Show("parts/reddot"));
 		Assert.Contains("active False", h.Show("parts/holo"));
 		Assert.Contains("active True", h.Show("parts/legs"));
 		Assert.EndsWith("interactable True", h.Show("Canvas/customize/zoomin"));
-		h.Type("call looks OnOff parts/acog", "call looks OnOff parts/acog", "call attachments DiableItem5Spec", "load rifle");
+		h.Type("call looks OnOff parts/reddot", "call attachments DiableItem5Spec", "load rifle");
 		Assert.Contains("active False", h.Show("parts/reddot"));
 		Assert.Contains("active False", h.Show("parts/legs"));
 	}

@@ -154,7 +154,7 @@ public class RifleTests
 		Assert.DoesNotContain(shot, l => l.StartsWith("text Text"));
 		Assert.Equal(.3f, Prebacaj.delayedTime, 3);
 		Assert.DoesNotContain("sound fire pitch 0.5", h.Type("shake 1"));
-		h.Type("toggle Canvas/menu/Shake on");
+		Assert.DoesNotContain("sound fire pitch 0.5", h.Type("toggle Canvas/menu/Shake on", "wait 1"));
 		Assert.Contains("sound fire pitch 0.5", h.Type("shake 1"));
 		Assert.Equal(new[] { "pref ammo = 1", "pref screen = 1", "pref shake = 1", "pref slider = 2", "pref smoke = 0", "pref vibrate = 1" }, h.Type("prefs"));
 		h.Type("load rifle");

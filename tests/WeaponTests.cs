@@ -106,6 +106,8 @@ public class WeaponTests
 		Assert.EndsWith("rotation z 345", h.Show("ok"));
 		Assert.Contains("sound fire", h.Type("tap ok"));
 		Assert.EndsWith("rotation z 0", h.Show("rep"));
+		h.Type("wait 1", "click \"Canvas/status/bullet_in 1\"", "wait 0.5");
+		Assert.EndsWith("rotation z 30", h.Show("rep"));
 	}
 
 	[Fact]
@@ -186,5 +188,12 @@ public class WeaponTests
 		h.Type("tap barrels/bullet1", "wait 1", "tap barrels/bullet2", "wait 1");
 		List<string> close = h.Type("tap barrels", "wait 1");
 		Assert.Equal(new[] { "text Text: x 1", "anim bullet1: bullet1 load", "text Text: x 2", "anim bullet2: bullet2 load", "anim barrels: cev close" }, close);
+		Prebacaj.modeOfFire = 3; // held, both barrels fire together
+		Assert.Equal(2, h.Type("toggle Canvas/menu/Unlimited on", "drag rep 0 -5", "hold ok 1").FindAll(l => l == "sound fire").Count);
+		List<string> both = h.Type("toggle Canvas/menu/Unlimited off", "drag rep 0 -5", "hold ok 1");
+		Assert.Equal(new[] { "text Text: 1", "text Text: 0" }, both.FindAll(l => l.StartsWith("text")));
+		h.Type("tap barrels", "wait 1", "tap barrels/bullet2", "wait 1.5");
+		Assert.Equal(new[] { "text Text: x 1", "anim bullet2: bullet2 load", "anim barrels: cev close" }, h.Type("tap barrels", "wait 1"));
+		Assert.Equal(new[] { "text Text: 0" }, h.Type("drag rep 0 -5", "hold ok 1").FindAll(l => l.StartsWith("text")));
 	}
 }
