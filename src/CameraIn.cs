@@ -49,8 +49,8 @@ public class CameraIn : MonoBehaviour {
 							{                         
 							switch (touch.phase) {
 							 case TouchPhase.Began:
-							  // DisableClick blocks new zooms for 0.5 seconds after each zoom
-							  // starts, so rapid taps cannot stack coroutines.
+							  // DisableClick blocks new zooms for 0.5 seconds, or the whole zoom if
+							  // longer, after each zoom starts, so rapid taps cannot stack coroutines.
 							  if (!disableM) StartCoroutine (zoom());
 							 
 							 break;
@@ -77,7 +77,7 @@ public class CameraIn : MonoBehaviour {
 private IEnumerator DisableClick () {
 
             disableM = true;
-       yield return new WaitForSeconds (0.5f);
+       yield return new WaitForSeconds (Mathf.Max(0.5f, duration / 3));
                    disableM = false;
                   
 }

@@ -39,7 +39,7 @@ public class ShotgunAmmo : MonoBehaviour {
 			var ray = cameraOptions.ScreenPointToRay(touch.position);
 			RaycastHit hit;
 
-			if(Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == this.gameObject) {
+			if(touch.phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject == this.gameObject) {
 
 				// Loading works only while the "rep" object sits at world x exactly 0.
 				if (rep.transform.position.x == 0) {
@@ -91,8 +91,8 @@ public class ShotgunAmmo : MonoBehaviour {
 
         public virtual IEnumerator myWait() {
 	       
-	        // Touches are checked every FixedUpdate, so this 0.3 second gap stops one held touch
-	        // from loading several shells.
+	        // Only a touch's first frame loads a shell; this 0.3 second gap also ignores a tap
+	        // that follows sooner.
 	        yield return new WaitForSeconds(0.3f);
             delay = true;
         }

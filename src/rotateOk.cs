@@ -46,6 +46,7 @@ public class rotateOk : MonoBehaviour {
 
 						isTouching = true;
 						if (! lockedTouch) {
+							lockedTouch = true;
 							if (isRotateType) {
 							rotateTo = Quaternion.Euler(new Vector3(0,0,-animationValue));
 							StartCoroutine(RotateObject(this.transform, rotateFrom, rotateTo, 0.07f));
@@ -90,6 +91,7 @@ public class rotateOk : MonoBehaviour {
 
 	public virtual void FinishHim()
 	{
+		lockedTouch = true;
 		if (isRotateType) {
 			// The return starts from the current rotation, so a release during the forward swing
 			// reverses smoothly from mid-way.

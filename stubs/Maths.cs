@@ -91,6 +91,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
+		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		/// <summary>How the stand-in prints a number: at most two decimals.</summary>
