@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Boo.Lang;
 using System.Collections.Generic;
 using UnityEngine.UI;
 

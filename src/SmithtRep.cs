@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Quaternion = UnityEngine.Quaternion;
 using WaitForSeconds = UnityEngine.WaitForSeconds;
@@ -117,7 +116,7 @@ public class SmithtRep : MonoBehaviour
 				{
 					// The hit must be this object's own collider, so a drag that slides off the
 					// lever stops moving it.
-					if (Physics.Raycast(ray, out hit, 1000) && hit.collider != null && !RuntimeServices.EqualityOperator(hit, null) && hit.collider.gameObject == gameObject && !lockedTouch)
+					if (Physics.Raycast(ray, out hit, 1000) && hit.collider != null && hit.collider.gameObject == gameObject && !lockedTouch)
 					{
 						RealBure.GetComponent<SmithPlayAnim>().enabled = false;
 						okCollider.GetComponent<SmithPreb>().enabled = false;

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -92,7 +91,7 @@ public class SpecialGun : MonoBehaviour
 									else
 									{
 										Prebacaj.countt++;
-										text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
+										text.text = "x " + Prebacaj.countt.ToString();
 										bullet1.GetComponent<Animation>().Play("bullet1 load");
 									}
 									// Each tap on an open shell alternates between eject and load.
@@ -108,7 +107,7 @@ public class SpecialGun : MonoBehaviour
 									else
 									{
 										Prebacaj.countt++;
-										text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
+										text.text = "x " + Prebacaj.countt.ToString();
 										bullet2.GetComponent<Animation>().Play("bullet2 load");
 									}
 									ejected2 = !(ejected2);
@@ -145,7 +144,7 @@ public class SpecialGun : MonoBehaviour
 						yield return new WaitForSeconds(1.2f);
 					}
 					Prebacaj.countt++;
-					text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
+					text.text = "x " + Prebacaj.countt.ToString();
 					bullet1.GetComponent<Animation>().Play("bullet1 load");
 				}
 				if (!(isFinished2))
@@ -153,7 +152,7 @@ public class SpecialGun : MonoBehaviour
 					yield return new WaitForSeconds(0.8f);
 				}
 				Prebacaj.countt++;
-				text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
+				text.text = "x " + Prebacaj.countt.ToString();
 				bullet2.GetComponent<Animation>().Play("bullet2 load");
 				ejected2 = !(ejected2);
 				yield return new WaitForSeconds(0.3f);
@@ -182,7 +181,7 @@ public class SpecialGun : MonoBehaviour
 		{
 			Prebacaj.countt--;
 		}
-		text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
+		text.text = "x " + Prebacaj.countt.ToString();
 		yield return new WaitForSeconds(0.2f);
 		// Shell is hidden for 0.2 s and then shown again with the bullet sliding back in.
 		shell1.SetActive(true);
@@ -200,7 +199,7 @@ public class SpecialGun : MonoBehaviour
 		{
 			Prebacaj.countt--;
 		}
-		text.text = RuntimeServices.op_Addition("x ", Prebacaj.countt.ToString());
+		text.text = "x " + Prebacaj.countt.ToString();
 		yield return new WaitForSeconds(0.2f);
 		shell2.SetActive(true);
 		zrno2.GetComponent<MeshRenderer>().enabled = true;
