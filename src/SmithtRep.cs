@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Quaternion = UnityEngine.Quaternion;
-using WaitForSeconds = UnityEngine.WaitForSeconds;
 
 /// <summary>
 /// Lever driven by dragging a single touch: rotating it mirrors the rotation onto targetItem and
@@ -61,17 +59,17 @@ public class SmithtRep : MonoBehaviour
 
 	public bool checkTwo = false;
 
-	public UnityEngine.Quaternion rotateTo;
+	public Quaternion rotateTo;
 
-	public UnityEngine.Quaternion rotateFrom;
+	public Quaternion rotateFrom;
 
 	public SmithPreb prebacaj;
 
 	public GameObject ok;
 
-	public UnityEngine.Quaternion rotateToOk;
+	public Quaternion rotateToOk;
 
-	public UnityEngine.Quaternion rotateFromOk;
+	public Quaternion rotateFromOk;
 
 	public Animation anim;
 

@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UI = UnityEngine.UI;
-using WaitForSeconds = UnityEngine.WaitForSeconds;
+using UnityEngine.UI;
 
 [Serializable]
 public class SpecialGun : MonoBehaviour
@@ -31,7 +30,7 @@ public class SpecialGun : MonoBehaviour
 
 	private Prebacaj prebacaj;
 
-	private UI.Text text;
+	private Text text;
 
 	private bool ejected1 = false;
 
@@ -48,7 +47,7 @@ public class SpecialGun : MonoBehaviour
 		isFinished2 = true;
 		isOn = true;
 		isOpen = false;
-		text = GameObject.Find("Canvas/Text").GetComponent<UI.Text>();
+		text = GameObject.Find("Canvas/Text").GetComponent<Text>();
 		prebacaj = GameObject.FindGameObjectWithTag("ok").GetComponent<Prebacaj>();
 		anim = GetComponent<Animation>();
 		// Input is blocked for twice this clip's length after each tap on the gun, so an open
