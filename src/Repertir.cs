@@ -82,7 +82,7 @@ public class Repertir : MonoBehaviour
 			rotateFromOk = fromOk.rotation;
 		}
 		clampedz = 0;
-		prebacaj = (GameObject.FindGameObjectWithTag("ok")).GetComponent<Prebacaj>();
+		prebacaj = GameObject.FindGameObjectWithTag("ok").GetComponent<Prebacaj>();
 		ok = GameObject.FindGameObjectWithTag("ok");
 		horizontalLimit = horizontalLimitSet;
 		horizontalLimitDefault = horizontalLimitSet;
@@ -96,12 +96,12 @@ public class Repertir : MonoBehaviour
 		pointA = transform.position;
 		// pointB is the fully pulled position, horizontalLimit world units left of rest.
 		pointB = new Vector3(pointA.x - horizontalLimit, pointA.y, pointA.z);
-		repPull = (GameObject.Find("sounds/rep pull")).GetComponent<AudioSource>();
-		repRealease = (GameObject.Find("sounds/rep release")).GetComponent<AudioSource>();
+		repPull = GameObject.Find("sounds/rep pull").GetComponent<AudioSource>();
+		repRealease = GameObject.Find("sounds/rep release").GetComponent<AudioSource>();
 		ejectBullet = GameObject.FindGameObjectWithTag("eject bullet");
 		ejectShell = GameObject.FindGameObjectWithTag("eject shell");
-		text = (GameObject.Find("Canvas/Text")).GetComponent<Text>();
-		myglobalTime = (GameObject.FindGameObjectWithTag("ok")).GetComponent<GlobalTime>();
+		text = GameObject.Find("Canvas/Text").GetComponent<Text>();
+		myglobalTime = GameObject.FindGameObjectWithTag("ok").GetComponent<GlobalTime>();
 		isPistol = prebacaj.isPistol;
 		withHammer = prebacaj.pistol.withHammer;
 		if (bullet != null)

@@ -16,11 +16,11 @@ public class RevolverScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bulletIn = (GameObject.Find("sounds/bullet in")).GetComponent<AudioSource>();
-		Shelldrop = (GameObject.Find("sounds/shell drop")).GetComponent<AudioSource>();
-		revclosechamber = (GameObject.Find("sounds/rev close chamber")).GetComponent<AudioSource>();
-		revOpenchamber = (GameObject.Find("sounds/rev open chamber")).GetComponent<AudioSource>();
-		bulletsResetAnim = (GameObject.FindGameObjectWithTag("burence image")).GetComponent<Animation>();
+		bulletIn = GameObject.Find("sounds/bullet in").GetComponent<AudioSource>();
+		Shelldrop = GameObject.Find("sounds/shell drop").GetComponent<AudioSource>();
+		revclosechamber = GameObject.Find("sounds/rev close chamber").GetComponent<AudioSource>();
+		revOpenchamber = GameObject.Find("sounds/rev open chamber").GetComponent<AudioSource>();
+		bulletsResetAnim = GameObject.FindGameObjectWithTag("burence image").GetComponent<Animation>();
 		int broj = 1;
 		for (  int i = 0; i < kapisle.Length; i++ )
 		{

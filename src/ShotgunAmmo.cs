@@ -23,7 +23,7 @@ public class ShotgunAmmo : MonoBehaviour {
         public virtual void     Start() {
 		delay = true;
         isOptions = false;
-	    animationAmmo = (Animation)GetComponent(typeof(Animation));
+	    animationAmmo = GetComponent<Animation>();
 		prebacaj = GameObject.FindGameObjectWithTag("ok").GetComponent<Prebacaj>();
 		text = GameObject.Find("Canvas/BulletInfoText").GetComponent<Text>();
 		rep = GameObject.FindGameObjectWithTag("rep");
@@ -69,12 +69,12 @@ public class ShotgunAmmo : MonoBehaviour {
                 Prebacaj.countt += 1;
                 text.text = "x " + Prebacaj.countt.ToString();
 
-                var arTransform = (Instantiate(shellPrefab, point.position, point.rotation)) as Transform;
+                var arTransform = Instantiate(shellPrefab, point.position, point.rotation);
                 // The shell clone is removed a little over four seconds later, after its load
                 // animation.
                 Destroy(arTransform.gameObject, 4.03f);
         
-                    shellAnimation = (Animation)arTransform.GetComponent(typeof(Animation));
+                    shellAnimation = arTransform.GetComponent<Animation>();
                     // The shell prefab must carry an Animation with a clip named "shotgun ammo
                     // in".
                     shellAnimation["shotgun ammo in"].speed = 1;

@@ -60,7 +60,7 @@ public class SmithPlayAnim : MonoBehaviour {
 					// The hammer script is switched off before spinning when the revolver has one,
 					// so the two don't act together.
 					if (Prebacaj.isOptions == false) {
-						if(preb.revolver.withHammer ) ((SmithtRep)hammer.GetComponent(typeof(SmithtRep))).enabled = false;
+						if(preb.revolver.withHammer ) hammer.GetComponent<SmithtRep>().enabled = false;
 						
 						PlayAnim();
 					}
@@ -76,7 +76,7 @@ public class SmithPlayAnim : MonoBehaviour {
 				
 				case TouchPhase.Ended :
 					// The spin is started, so the hammer script is switched back on.
-					if(preb.revolver.withHammer ) ((SmithtRep)hammer.GetComponent(typeof(SmithtRep))).enabled = true;
+					if(preb.revolver.withHammer ) hammer.GetComponent<SmithtRep>().enabled = true;
 				break;
 				
 				

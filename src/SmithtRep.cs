@@ -106,8 +106,7 @@ public class SmithtRep : MonoBehaviour
 		{
 			Touch touch = Input.touches[i];
 			Ray ray = Camera.main.ScreenPointToRay(touch.position);
-			RaycastHit raycastHit = default(RaycastHit);
-			hit = raycastHit;
+			hit = default(RaycastHit);
 			switch (touch.phase)
 			{
 				case TouchPhase.Moved:

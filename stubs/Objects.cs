@@ -65,7 +65,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 		public T AddComponent<T>() where T : Component, new() { return (T)Attach(new T()); }
 
@@ -109,7 +108,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		internal virtual Component CopyFor(GameObject owner) { Component c = (Component)MemberwiseClone(); c.gameObject = owner; return c; }
 	}
