@@ -84,7 +84,6 @@ public class Prebacaj : MonoBehaviour
 
     public void Start()
     {
-        bool activation = true;
         nategnut = false;
 
         if(!Application.isEditor)
@@ -96,7 +95,7 @@ public class Prebacaj : MonoBehaviour
 
         // && binds tighter than ||, so a special gun always looks up the hammer even when isPistol
         // is false.
-        if(isPistol && pistol.withHammer == activation|| specialGun.isSpecial)
+        if(isPistol && pistol.withHammer || specialGun.isSpecial)
         {
             pistol.hammer = GameObject.FindGameObjectWithTag("hammer");
             pistol.uZadnjiPolozaj = false;
@@ -129,7 +128,7 @@ public class Prebacaj : MonoBehaviour
             rep = GameObject.FindGameObjectWithTag("rep");
             repertirScript = rep.GetComponent<Repertir>();
         }
-        else if(revolver.withHammer == activation)
+        else if(revolver.withHammer)
         {
             rep = GameObject.FindGameObjectWithTag("rep");
             repertirScript = rep.GetComponent<Repertir>();
@@ -266,7 +265,6 @@ public class Prebacaj : MonoBehaviour
 	}
     public void Update()
     {
-        bool temp = true;
 
         if (shake)
         {
@@ -294,7 +292,7 @@ public class Prebacaj : MonoBehaviour
         
             // While the fire animation plays, Repertir and isFired are locked, so the slide or
             // pump cannot act mid-shot.
-            if (anim.isPlaying == temp)
+            if (anim.isPlaying)
             {
                 Repertir.isOptions = true;
                 isFired = true;
@@ -412,7 +410,7 @@ public class Prebacaj : MonoBehaviour
 				break;
 			case TouchPhase.Ended:
 
-                        if (isTouching == temp)
+                        if (isTouching)
                         {
                             FinishHim();
                             isTouching = false;
@@ -420,7 +418,7 @@ public class Prebacaj : MonoBehaviour
 				break;
 			case TouchPhase.Canceled:
 
-                        if (isTouching == temp)
+                        if (isTouching)
                         {
                             FinishHim();
                             isTouching = false;
@@ -439,7 +437,6 @@ public class Prebacaj : MonoBehaviour
 
 	public IEnumerator Shoot()
 	{
-		bool activation = true;
         // Speed and pitch are 1/slider.value, so a slider of 0 gives infinity; slider 0.5 doubles
         // speed and pitch, while delayedTime halves.
         anim[ImePuske + " fire"].speed = 1 / slider.value;
@@ -451,7 +448,7 @@ public class Prebacaj : MonoBehaviour
 		{
 	        if (counter > delayedTime)
 	        {
-                if(readyToFire == activation)
+                if(readyToFire)
                 {
                     isOptions = true;
                     if (isShotgun == false)
@@ -460,7 +457,7 @@ public class Prebacaj : MonoBehaviour
 
                         // A hammer pistol first drops the hammer and waits a quarter of
                         // delayedTime before the slide moves.
-                        if (pistol.withHammer == activation)
+                        if (pistol.withHammer)
                         {
                             HammerAttack();
                             yield return new WaitForSeconds(delayedTime / 4);
@@ -488,7 +485,7 @@ public class Prebacaj : MonoBehaviour
 		                anim.Play (ImePuske + " fire");
 		            // Vibrate is called on the Android activity; in the editor no activity is
 		            // fetched, so this branch is skipped there.
-		            if(vibrate == activation && Application.isEditor != activation)
+		            if(vibrate && !Application.isEditor)
 			            currentActivity.Call ("Vibrate",50);
                     
                     fireSound.pitch = 1 / slider.value;
@@ -511,7 +508,7 @@ public class Prebacaj : MonoBehaviour
                     }
                             
 
-                    if (smoke == activation)
+                    if (smoke)
                     {
                         smokeParticle.GetComponent<ParticleSystem>().playbackSpeed = 1 / slider.value * 2;
                         smokeParticle.GetComponent<ParticleSystem>().Play();
@@ -560,7 +557,7 @@ public class Prebacaj : MonoBehaviour
                     }
                 }
 
-                if (readyToFire == activation)
+                if (readyToFire)
                 {
                     bullet_in.SetActive(true);
                 }
@@ -587,7 +584,6 @@ public class Prebacaj : MonoBehaviour
 
     public IEnumerator ShotSpec()
     {
-        bool activation = true;
         anim[ImePuske + " fire"].speed = 1 / slider.value;
         delayedTime = myglobalTime.delayedTimeMain * slider.value;
 
@@ -595,7 +591,7 @@ public class Prebacaj : MonoBehaviour
         {
             if (counter > delayedTime)
             {
-                if (readyToFire == activation)
+                if (readyToFire)
                 {
                     if (isShotgun == false)
                     {
@@ -624,7 +620,7 @@ public class Prebacaj : MonoBehaviour
                     }
                     else
                         anim.Play(ImePuske + " fire");
-                    if (vibrate == activation && Application.isEditor != activation)
+                    if (vibrate && !Application.isEditor)
                         currentActivity.Call("Vibrate", 50);
 
                     fireSound.pitch = 1 / slider.value;
@@ -647,7 +643,7 @@ public class Prebacaj : MonoBehaviour
                     }
 
 
-                    if (smoke == activation)
+                    if (smoke)
                     {
                         smokeParticle.GetComponent<ParticleSystem>().playbackSpeed = 1 / slider.value * 2;
                         smokeParticle.GetComponent<ParticleSystem>().Play();
@@ -694,7 +690,7 @@ public class Prebacaj : MonoBehaviour
                     }
                 }
 
-                if (readyToFire == activation)
+                if (readyToFire)
                 {
                     bullet_in.SetActive(true);
                 }
@@ -715,10 +711,9 @@ public class Prebacaj : MonoBehaviour
 
     public void SpecialEmpty()
     {
-        bool activation = true;
         // Drops the hammer once on an empty special gun; clearing readyToFire keeps later pulls
         // from repeating it.
-        if(readyToFire == activation)
+        if(readyToFire)
         {
             HammerAttackSpec();
             readyToFire = false;
@@ -727,7 +722,6 @@ public class Prebacaj : MonoBehaviour
 
     public IEnumerator DisableSprite()
     {
-        bool activation = true;
         
         // The revolver halves the cooldown compared with Shoot; with delayedTimeMain 1 and slider
         // 1 the next shot is accepted after 0.5 s.
@@ -752,7 +746,7 @@ public class Prebacaj : MonoBehaviour
                 }
                 else
                 {
-                    if (fire2 == activation)
+                    if (fire2)
                     {
                         fire2 = false;
                         if (revolver.RotationImage) rotate.RotateWhell(2);
@@ -799,7 +793,7 @@ public class Prebacaj : MonoBehaviour
                 }
                 else
                 {
-                    if (fire3 == activation)
+                    if (fire3)
                     {
                         fire3 = false;
                         if (revolver.RotationImage) rotate.RotateWhell(3);
@@ -841,7 +835,7 @@ public class Prebacaj : MonoBehaviour
                 }
                 else
                 {
-                    if (fire4 == activation)
+                    if (fire4)
                     {
                         fire4 = false;
                         if (revolver.RotationImage) rotate.RotateWhell(4);
@@ -882,7 +876,7 @@ public class Prebacaj : MonoBehaviour
                 }
                 else
                 {
-                    if (fire5 == activation)
+                    if (fire5)
                     {
                         fire5 = false;
                         if (revolver.RotationImage) rotate.RotateWhell(5);
@@ -936,7 +930,7 @@ public class Prebacaj : MonoBehaviour
                 }
                 else
                 {
-                    if (fire1 == activation)
+                    if (fire1)
                     {
                         fire1 = false;
                         if (revolver.RotationImage) rotate.RotateWhell(1);
@@ -974,7 +968,6 @@ public class Prebacaj : MonoBehaviour
 
     public IEnumerator PlayAnimationFire()
     {
-        bool activation = true;
         SmithPlayAnim.locked = true;
         Quaternion rotateTo = Quaternion.identity;
         rotateTo.eulerAngles = new Vector3(0, 0, 30);
@@ -1001,7 +994,7 @@ public class Prebacaj : MonoBehaviour
             }
             else
                 anim.Play(ImePuske + " fire");
-            if (vibrate == activation && Application.isEditor != activation)
+            if (vibrate && !Application.isEditor)
                 currentActivity.Call("Vibrate", 50);
 
             fireSound.pitch = 1 / slider.value;
@@ -1018,7 +1011,7 @@ public class Prebacaj : MonoBehaviour
                 fireSoundSuppressed.PlayOneShot(fireSoundSuppressed.clip, 1f);
                 smokeParticle.transform.localPosition = new Vector3(smokeStartPos.x, smokeStartPos.y, smokeStartPos.z + pomerajSmoke);
             }
-            if (smoke == activation)
+            if (smoke)
             {
                 smokeParticle.GetComponent<ParticleSystem>().playbackSpeed = 1 / slider.value * 2;
                 smokeParticle.GetComponent<ParticleSystem>().Play();
@@ -1065,7 +1058,6 @@ public class Prebacaj : MonoBehaviour
 
     public IEnumerator TranslateRep(Transform repTransfrom, Vector3 startPos, Vector3 endPos,float time)
     {
-        bool activation = true;
         float i = 0;
         Pellet.GetComponent<MeshRenderer>().enabled = false;
         isOptions = true;
@@ -1092,7 +1084,7 @@ public class Prebacaj : MonoBehaviour
 
         // A pistol fired empty skips the return stroke and holds the slide 0.5 units further back,
         // marking uZadnjiPolozaj so the slide stays open until something else resets it.
-        if (countt == 0 && isPistol == activation)
+        if (countt == 0 && isPistol)
         {
 
             i = 0;
@@ -1199,11 +1191,10 @@ public class Prebacaj : MonoBehaviour
     }
 	public void EjectBarrell()
     {
-        bool activation = true;
         // disableReload works as a guard so a reload already running is not started twice.
         if (revolver.disableReload == false)
         {
-            revolver.disableReload = activation;
+            revolver.disableReload = true;
             anim.Play(ImePuske + " reload");
             isOptions = true;
             StartCoroutine(RRBullets());
@@ -1237,10 +1228,9 @@ public class Prebacaj : MonoBehaviour
 
     public IEnumerator RotateObject(Transform thisTransform, Quaternion startPos, Quaternion endPos, float time)
     {
-        bool activation = true;
         // If Repertir.lockedTouch is set, the hammer moves only one way, and the flag is cleared
         // after the first frame; otherwise it goes back and returns at five times the speed.
-        if (Repertir.lockedTouch == activation)
+        if (Repertir.lockedTouch)
         {
             float i = 0;
             float rate = 1f / time * 2;

@@ -121,8 +121,6 @@ public class Repertir : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// pp is always true, so a comparison with pp only tests that flag.
-		bool pp = true;
 		if (!isOptions)
 		{
 			for (int i = 0; i < Input.touches.Length; i++)
@@ -140,7 +138,7 @@ public class Repertir : MonoBehaviour
 								isTouching = true;
 								// After the slide was left back, the drag restarts from its
 								// current x instead of a stale value.
-								if (prebacaj.pistol.uZadnjiPolozaj == pp)
+								if (prebacaj.pistol.uZadnjiPolozaj)
 								{
 									prebacaj.pistol.uZadnjiPolozaj = false;
 									scrollDistanceX = transform.position.x;
@@ -162,7 +160,7 @@ public class Repertir : MonoBehaviour
 										// The hammer follows the raw horizontal drag only until it
 										// passes HammerRotation. Negating clampedz keeps its z
 										// within [0, HammerRotation].
-										if (isPistol == pp && withHammer == pp)
+										if (isPistol && withHammer)
 											if (!(hammer.transform.rotation.eulerAngles.z > HammerRotation))
 											{
 												clampedz = Mathf.Clamp(clampedz + touch.deltaPosition.x, -HammerRotation, 0);
@@ -207,7 +205,7 @@ public class Repertir : MonoBehaviour
 						break;
 					case TouchPhase.Ended:
 						// Release and cancel are handled alike. Shotguns ignore them.
-						if (isTouching == pp && !isShotgun)
+						if (isTouching && !isShotgun)
 						{
 							if (!isRevolver && !isSpecial)
 							{
@@ -235,7 +233,7 @@ public class Repertir : MonoBehaviour
 						}
 						break;
 					case TouchPhase.Canceled:
-						if (isTouching == pp && !isShotgun)
+						if (isTouching && !isShotgun)
 						{
 							if (!isRevolver && !isSpecial)
 							{
@@ -322,8 +320,7 @@ public class Repertir : MonoBehaviour
 
 	public virtual void pistolHammerReset()
 	{
-		bool pp = true;
-		if (prebacaj.pistol.uZadnjiPolozaj == pp)
+		if (prebacaj.pistol.uZadnjiPolozaj)
 			prebacaj.pistol.uZadnjiPolozaj = false;
 		// The hammer returns in a quarter of delayedTime, since time is halved again below. A
 		// delayedTime of 0.4 gives 0.1 s.
@@ -361,7 +358,6 @@ public class Repertir : MonoBehaviour
 	/// </summary>
 	public virtual void DetectTargetPos()
 	{
-		bool pp = true;
 		if (transform.position.x <= -horizontalLimitDefault && !repPullBool)
 			if (!prebacaj.isShotgun)
 			{
@@ -376,7 +372,7 @@ public class Repertir : MonoBehaviour
 					}
 				}
 				else
-					if (bullet.activeSelf == pp)
+					if (bullet.activeSelf)
 					{
 						bullet.SetActive(false);
 						bullet_in.SetActive(false);
@@ -387,7 +383,7 @@ public class Repertir : MonoBehaviour
 						firstTimeRep = false;
 						Prebacaj.readyToFire = false;
 					}
-				if (firstTimeRep == pp && !outMagazin && Prebacaj.countt != 0)
+				if (firstTimeRep && !outMagazin && Prebacaj.countt != 0)
 				{
 					bullet.SetActive(false);
 					bullet_in.SetActive(false);
@@ -405,7 +401,7 @@ public class Repertir : MonoBehaviour
 			{
 				repRealeaseBool = false;
 				repPull.Play();
-				if (firstTimeRep == pp && Prebacaj.countt != 0)
+				if (firstTimeRep && Prebacaj.countt != 0)
 					if ( !Prebacaj.isFired )
 					{
 						bullet.SetActive(false);
@@ -433,7 +429,7 @@ public class Repertir : MonoBehaviour
 		// 2, that is at x >= -1.5.
 		float checkValue = horizontalLimitDefault - 0.5f;
 		if (!bullet.activeSelf)
-			if (transform.position.x >= -checkValue && repPullBool == pp && Prebacaj.countt != 0 && repPullBool == pp && !outMagazin && Prebacaj.modeOfFire != 1)
+			if (transform.position.x >= -checkValue && repPullBool && Prebacaj.countt != 0 && !outMagazin && Prebacaj.modeOfFire != 1)
 			{
 				bullet.SetActive(true);
 				 StartCoroutine( BulletIn(bullet.transform, startPos, EndPos, 0.3f) );
@@ -460,9 +456,8 @@ public class Repertir : MonoBehaviour
 	/// </summary>
 	public virtual void FinishHim()
 	{
-		bool pp = true;
 		float time = Prebacaj.delayedTime / 2;
-		if (!bullet.activeSelf && !outMagazin && Prebacaj.countt != 0 && repPullBool == pp && Prebacaj.modeOfFire != 1)
+		if (!bullet.activeSelf && !outMagazin && Prebacaj.countt != 0 && repPullBool && Prebacaj.modeOfFire != 1)
 		{
 			bullet.SetActive(true);
 			bullet_in.SetActive(true);
@@ -479,7 +474,6 @@ public class Repertir : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
-		bool pp = true;
 		float i = 0.0f;
 		// isOptions blocks touch handling in Update while the animation runs.
 		Prebacaj.isOptions = true;
@@ -491,7 +485,7 @@ public class Repertir : MonoBehaviour
 			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
 			yield return null;
 		}
-		if (repPullBool == pp)
+		if (repPullBool)
 			repRealease.Play();
 		repPullBool = false;
 		scrollDistanceX = 0;
@@ -580,7 +574,6 @@ public class Repertir : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator CMoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
-		bool pp = true;
 		float i = 0.0f;
 		Prebacaj.isOptions = true;
 		isOptions = true;
@@ -597,7 +590,7 @@ public class Repertir : MonoBehaviour
 				Prebacaj.readyToFire = true;
 		}
 		else
-			if (bullet.activeSelf == pp)
+			if (bullet.activeSelf)
 			{
 				bullet.SetActive(false);
 				ejectBullet.GetComponent<ParticleSystem>().playbackSpeed = 1;
@@ -606,7 +599,7 @@ public class Repertir : MonoBehaviour
 				bullet_in.SetActive(false);
 				Prebacaj.readyToFire = false;
 			}
-		if (firstTimeRep == pp && !outMagazin && Prebacaj.countt != 0)
+		if (firstTimeRep && !outMagazin && Prebacaj.countt != 0)
 		{
 			bullet.SetActive(false);
 			bullet_in.SetActive(false);

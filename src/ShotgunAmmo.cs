@@ -56,10 +56,9 @@ public class ShotgunAmmo : MonoBehaviour {
 
     
         public virtual void TestAnimClone() {
-            var isDelay  = true;
             // The shared Prebacaj.countt caps loaded shells at six, and delay blocks a second
             // shell until myWait finishes.
-            if (Prebacaj.countt < 6 && delay == isDelay) {
+            if (Prebacaj.countt < 6 && delay) {
 
 
 

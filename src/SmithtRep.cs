@@ -99,7 +99,6 @@ public class SmithtRep : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int i = 0;
 		Touch[] touches = Input.touches;
 		while (i < touches.Length)
@@ -136,7 +135,7 @@ public class SmithtRep : MonoBehaviour
 						if (transform.rotation.eulerAngles.z >= 10f && (burenceAnimator.GetInteger("bure") == 0))
 						{
 							burenceAnimator.SetInteger("bure", 1);
-							if (SmithtRep.canPlay == flag)
+							if (SmithtRep.canPlay)
 							{
 								rotateWhell();
 								SmithPreb.readyToFire = true;

@@ -32,7 +32,6 @@ public class rotateOk : MonoBehaviour {
 	}
     // Update is called once per frame
     public virtual void     Update() {
-	    var  gm  =   true;
 		// The static isOptions flag set through DisableTouch stops all instances from reacting
 		// while options are shown.
 		if (! isOptions) {
@@ -67,7 +66,7 @@ public class rotateOk : MonoBehaviour {
 				case TouchPhase.Ended :
 					// Only the touch that began on this object sends it back, so lifting an
 					// unrelated finger leaves it alone.
-					if (isTouching == gm) {
+					if (isTouching) {
 						FinishHim();
 						isTouching = false;
 					}
@@ -76,7 +75,7 @@ public class rotateOk : MonoBehaviour {
 
 				case TouchPhase.Canceled :
 					
-					if (isTouching == gm) {
+					if (isTouching) {
 						FinishHim();
 						isTouching = false;
 					}
