@@ -16,56 +16,56 @@ public class Repertir : MonoBehaviour
 	/// them.
 	/// </summary>
 	[NonSerialized]
-	public static float scrollDistanceX = new float();
+	public static float scrollDistanceX;
 	[NonSerialized]
-	public static float scrollDeltaX = new float();
-	public float horizontalLimitSet = new float();
-	public float bulletInValue = new float();
+	public static float scrollDeltaX;
+	public float horizontalLimitSet;
+	public float bulletInValue;
 	[NonSerialized]
-	public static float horizontalLimit = new float();
+	public static float horizontalLimit;
 	[NonSerialized]
-	public static float horizontalLimitDefault = new float();
+	public static float horizontalLimitDefault;
 	private AudioSource repPull;
 	private AudioSource repRealease;
-	private bool repPullBool = new bool();
+	private bool repPullBool;
 	private bool repRealeaseBool = true;
 	private Vector3 pointA = new Vector3();
 	private Vector3 pointB = new Vector3();
 	private bool isTouching = true;
-	public bool isShotgun = new bool();
+	public bool isShotgun;
 	public GlobalTime myglobalTime;
 	private GameObject bullet;
 	[NonSerialized]
-	public static bool lockedTouch = new bool();
+	public static bool lockedTouch;
 	private GameObject ejectBullet;
 	private GameObject ejectShell;
 	[NonSerialized]
-	public static bool firstTimeRep = new bool();
+	public static bool firstTimeRep;
 	private Prebacaj prebacaj;
 	private Text text;
 	private Vector3 startPos = new Vector3();
 	private Vector3 EndPos = new Vector3();
 	[NonSerialized]
-	public static bool isOptions = new bool();
+	public static bool isOptions;
 	[NonSerialized]
-	public static bool outMagazin = new bool();
+	public static bool outMagazin;
 	private GameObject bullet_in;
-	public bool isRevolver = new bool();
+	public bool isRevolver;
 	private GameObject ok;
-	private float clampedz = new float();
+	private float clampedz;
 	private Quaternion rotateTo = new Quaternion();
 	private Quaternion rotateFrom = new Quaternion();
-	public Transform from = default(Transform);
-	public Transform ToTransform = default(Transform);
-	public Transform fromOk = default(Transform);
-	public Transform ToOkTransform = default(Transform);
+	public Transform from;
+	public Transform ToTransform;
+	public Transform fromOk;
+	public Transform ToOkTransform;
 	private Quaternion rotateToOk = new Quaternion();
 	private Quaternion rotateFromOk = new Quaternion();
-	private bool isPistol = new bool();
+	private bool isPistol;
 	private GameObject hammer;
 	public float HammerRotation = 30f;
-	private bool withHammer = new bool();
-	public bool isSpecial = new bool();
+	private bool withHammer;
+	public bool isSpecial;
 	private Vector3 startPosB = new Vector3();
 
 	/// <summary>
