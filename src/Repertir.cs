@@ -647,8 +647,4 @@ public class Repertir : MonoBehaviour
 		isOptions = false;
 		Prebacaj.isOptions = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

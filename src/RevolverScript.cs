@@ -69,8 +69,4 @@ public class RevolverScript : MonoBehaviour
 		// PlayOneShot lets overlapping shell drops layer rather than restart.
 		Shelldrop.PlayOneShot(Shelldrop.clip, 1f);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -257,8 +257,4 @@ public class SmithtRep : MonoBehaviour
 	{
 		canPlay = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

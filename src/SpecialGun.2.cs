@@ -205,8 +205,4 @@ public class SpecialGun : MonoBehaviour
 		bullet2.GetComponent<Animation>().Play("bullet2 in");
 		isFinished2 = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

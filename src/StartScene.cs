@@ -20,8 +20,4 @@ public class StartScene : MonoBehaviour
 	{
 		Application.LoadLevel(count);
 	}
-
-	public virtual void Main()
-	{
-	}
 }
