@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CompilerGenerated;
 
 [System.Serializable]
 public class SetUpButton : MonoBehaviour {
