@@ -152,11 +152,9 @@ public class Repertir : MonoBehaviour
 										// moves -4 units before clamping. Rest is world x = 0,
 										// which the x == 0 check in DetectTargetPos relies on.
 										scrollDistanceX = Mathf.Clamp(scrollDistanceX + scrollDeltaX * Time.deltaTime * 5, -horizontalLimit, 0);
-										float deltax = scrollDistanceX;
 										Vector3 position = transform.position;
-										 position.x = deltax;
-										Vector3 newPosition = position;
-										 transform.position = newPosition;
+										 position.x = scrollDistanceX;
+										 transform.position = position;
 										// The hammer follows the raw horizontal drag only until it
 										// passes HammerRotation. Negating clampedz keeps its z
 										// within [0, HammerRotation].
@@ -166,9 +164,9 @@ public class Repertir : MonoBehaviour
 												clampedz = Mathf.Clamp(clampedz + touch.deltaPosition.x, -HammerRotation, 0);
 												Vector3 eulerAngles = transform.rotation.eulerAngles;
 												Vector3 hammerAngles = new Vector3(eulerAngles.x, eulerAngles.y, -clampedz);
-												Quaternion quaternion = hammer.transform.rotation;
-												 quaternion.eulerAngles = hammerAngles;
-												 hammer.transform.rotation = quaternion;
+												Quaternion rotation = hammer.transform.rotation;
+												 rotation.eulerAngles = hammerAngles;
+												 hammer.transform.rotation = rotation;
 											}
 										DetectTargetPos();
 									}
@@ -178,27 +176,27 @@ public class Repertir : MonoBehaviour
 											// Special weapons cock on vertical drag and rotate
 											// this object itself.
 											clampedz = Mathf.Clamp(clampedz + touch.deltaPosition.y, -HammerRotation, 0);
-											Vector3 eulerAngles2 = transform.rotation.eulerAngles;
-											Vector3 specialAngles = new Vector3(eulerAngles2.x, eulerAngles2.y, -clampedz);
-											Quaternion quaternion2 = transform.rotation;
-											 quaternion2.eulerAngles = specialAngles;
-											 transform.rotation = quaternion2;
+											Vector3 eulerAngles = transform.rotation.eulerAngles;
+											Vector3 specialAngles = new Vector3(eulerAngles.x, eulerAngles.y, -clampedz);
+											Quaternion rotation = transform.rotation;
+											 rotation.eulerAngles = specialAngles;
+											 transform.rotation = rotation;
 										}
 										else
 										{
 											clampedz = Mathf.Clamp(clampedz + touch.deltaPosition.y, -HammerRotation, 0);
-											Vector3 eulerAngles3 = transform.rotation.eulerAngles;
-											Vector3 cockedAngles = new Vector3(eulerAngles3.x, eulerAngles3.y, -clampedz);
-											Quaternion quaternion3 = transform.rotation;
-											 quaternion3.eulerAngles = cockedAngles;
-											 transform.rotation = quaternion3;
+											Vector3 eulerAngles = transform.rotation.eulerAngles;
+											Vector3 cockedAngles = new Vector3(eulerAngles.x, eulerAngles.y, -clampedz);
+											Quaternion rotation = transform.rotation;
+											 rotation.eulerAngles = cockedAngles;
+											 transform.rotation = rotation;
 											// The ok object turns half as far, in the opposite
 											// direction. With HammerRotation 30, a full pull gives
 											// this object z 30 and ok z -15.
-											Vector3 okAngles = new Vector3(eulerAngles3.x, eulerAngles3.y, clampedz / 2);
-											Quaternion quaternion4 = ok.transform.rotation;
-											 quaternion4.eulerAngles = okAngles;
-											 ok.transform.rotation = quaternion4;
+											Vector3 okAngles = new Vector3(eulerAngles.x, eulerAngles.y, clampedz / 2);
+											Quaternion okRotation = ok.transform.rotation;
+											 okRotation.eulerAngles = okAngles;
+											 ok.transform.rotation = okRotation;
 										}
 							}
 						}
@@ -325,11 +323,11 @@ public class Repertir : MonoBehaviour
 		// The hammer returns in a quarter of delayedTime, since time is halved again below. A
 		// delayedTime of 0.4 gives 0.1 s.
 		float time = Prebacaj.delayedTime / 2;
-		Quaternion quaternion = Quaternion.identity;
-		Quaternion quaternion2 = Quaternion.identity;
-		quaternion = hammer.transform.rotation;
-		quaternion2.eulerAngles = new Vector3(0, 0, 0);
-		StartCoroutine(RotateObject(hammer.transform, quaternion, quaternion2, time / 2));
+		Quaternion pulledTo = Quaternion.identity;
+		Quaternion restRotation = Quaternion.identity;
+		pulledTo = hammer.transform.rotation;
+		restRotation.eulerAngles = new Vector3(0, 0, 0);
+		StartCoroutine(RotateObject(hammer.transform, pulledTo, restRotation, time / 2));
 		scrollDistanceX = 0;
 		scrollDeltaX = 0;
 	}

@@ -122,14 +122,14 @@ public class SmithtRep : MonoBehaviour
 						var eulerAngles = transform.rotation.eulerAngles;
 						// targetItem gets the negated angle and ok the raw one, so the two turn in
 						// opposite directions by the same amount.
-						var vector = new Vector3(eulerAngles.x, eulerAngles.y, 0f - clampedz);
-						var quaternion = targetItem.transform.rotation;
-						quaternion.eulerAngles = vector;
-						targetItem.transform.rotation = quaternion;
-						var vector2 = new Vector3(eulerAngles.x, eulerAngles.y, clampedz);
-						var quaternion2 = ok.transform.rotation;
-						quaternion2.eulerAngles = vector2;
-						ok.transform.rotation = quaternion2;
+						var targetAngles = new Vector3(eulerAngles.x, eulerAngles.y, 0f - clampedz);
+						var targetRotation = targetItem.transform.rotation;
+						targetRotation.eulerAngles = targetAngles;
+						targetItem.transform.rotation = targetRotation;
+						var okAngles = new Vector3(eulerAngles.x, eulerAngles.y, clampedz);
+						var okRotation = ok.transform.rotation;
+						okRotation.eulerAngles = okAngles;
+						ok.transform.rotation = okRotation;
 						// eulerAngles.z is reported in [0, 360), so this compares against the
 						// lever's current rotation as Unity normalises it.
 						if (transform.rotation.eulerAngles.z >= 10f && (burenceAnimator.GetInteger("bure") == 0))
