@@ -65,7 +65,7 @@ public class SpecialGun : MonoBehaviour
 			{
 				Touch touch = Input.touches[i];
 				Ray ray = Camera.main.ScreenPointToRay(touch.position);
-				RaycastHit raycastHit = default(RaycastHit);
+				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 1000))
 				{
 				   switch (touch.phase)
@@ -75,12 +75,12 @@ public class SpecialGun : MonoBehaviour
 							// Shell taps are also blocked during that window, not just gun taps.
 							if (delay)
 							{
-								if (raycastHit.collider.gameObject == gameObject && (delay))
+								if (raycastHit.collider.gameObject == gameObject && delay)
 								{
 									StartCoroutine(myWait());
 									StartCoroutine(PlayAnim());
 								}
-								if (raycastHit.collider.gameObject == bullet1.gameObject && (isOpen))
+								if (raycastHit.collider.gameObject == bullet1.gameObject && isOpen)
 								{
 									if (!ejected1)
 									{
@@ -94,9 +94,9 @@ public class SpecialGun : MonoBehaviour
 										bullet1.GetComponent<Animation>().Play("bullet1 load");
 									}
 									// Each tap on an open shell alternates between eject and load.
-									ejected1 = !(ejected1);
+									ejected1 = !ejected1;
 								}
-								if (raycastHit.collider.gameObject == bullet2.gameObject && (isOpen))
+								if (raycastHit.collider.gameObject == bullet2.gameObject && isOpen)
 								{
 									if (!ejected2)
 									{
@@ -109,7 +109,7 @@ public class SpecialGun : MonoBehaviour
 										text.text = "x " + Prebacaj.countt.ToString();
 										bullet2.GetComponent<Animation>().Play("bullet2 load");
 									}
-									ejected2 = !(ejected2);
+									ejected2 = !ejected2;
 								}
 							}
 							break;
@@ -138,7 +138,7 @@ public class SpecialGun : MonoBehaviour
 			{
 				if (ejected1)
 				{
-					if (!(isFinished1))
+					if (!isFinished1)
 					{
 						yield return new WaitForSeconds(1.2f);
 					}
@@ -146,21 +146,21 @@ public class SpecialGun : MonoBehaviour
 					text.text = "x " + Prebacaj.countt.ToString();
 					bullet1.GetComponent<Animation>().Play("bullet1 load");
 				}
-				if (!(isFinished2))
+				if (!isFinished2)
 				{
 					yield return new WaitForSeconds(0.8f);
 				}
 				Prebacaj.countt++;
 				text.text = "x " + Prebacaj.countt.ToString();
 				bullet2.GetComponent<Animation>().Play("bullet2 load");
-				ejected2 = !(ejected2);
+				ejected2 = !ejected2;
 				yield return new WaitForSeconds(0.3f);
 			}
 			anim.Play("cev close");
 			isOpen = false;
 			ejected2 = false;
 		}
-		isOn = !(isOn);
+		isOn = !isOn;
 	}
 
 	public virtual IEnumerator myWait()
