@@ -141,7 +141,7 @@ public class Reload : MonoBehaviour
         setttings.MainObject.GetComponent<SpriteRenderer>().enabled = true;
     }
 
-    public IEnumerator Translate(Transform @object, Vector3 startPos, Vector3 endPos, float time)
+    public IEnumerator Translate(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
         float i = 0;
         // With time 0.1 and 60 fps, i grows by about 0.17 per frame, so about 6 frames; time 0
@@ -151,12 +151,12 @@ public class Reload : MonoBehaviour
         while (i < 1.0f)
         {
             i += Time.deltaTime * rate;
-            @object.localPosition = Vector3.Lerp(startPos, endPos, i);
+            thisTransform.localPosition = Vector3.Lerp(startPos, endPos, i);
             yield return null;
         }
     }
 
-    public IEnumerator Scale(Transform @object, Vector3 startPos, Vector3 endPos, float time)
+    public IEnumerator Scale(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
         float i = 0;
         float rate = 1.0f / time;
@@ -164,12 +164,12 @@ public class Reload : MonoBehaviour
         while (i < 1.0f)
         {
             i += Time.deltaTime * rate;
-            @object.transform.localScale = Vector3.Lerp(startPos, endPos, i);
+            thisTransform.transform.localScale = Vector3.Lerp(startPos, endPos, i);
             yield return null;
         }
     }
 
-    public IEnumerator Rotate(Transform @object, Quaternion startPos, Quaternion endPos, float time)
+    public IEnumerator Rotate(Transform thisTransform, Quaternion startPos, Quaternion endPos, float time)
     {
 
         float i = 0;
@@ -178,12 +178,12 @@ public class Reload : MonoBehaviour
         while (i < 1.0f)
         {
             i += Time.deltaTime * rate;
-            @object.transform.rotation = Quaternion.Lerp(startPos, endPos, i);
+            thisTransform.transform.rotation = Quaternion.Lerp(startPos, endPos, i);
             yield return null;
         }
     }
 
-    public void Log(string @string) { Debug.Log(@string); }
+    public void Log(string message) { Debug.Log(message); }
 
     /// <summary>
     /// Blocks a new toggle for 0.6 s so a tap cannot reverse the magazine mid-animation.
